@@ -9,9 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// The forms share one Windows Forms driver, and the map one name.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace CompleteEraser.Tests
 {
     public class JobTests : IDisposable
