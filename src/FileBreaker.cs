@@ -53,9 +53,14 @@ namespace CompleteEraser
             // letters and digits with no extension.
             string tmpfile = GenerateRandoName(Path.GetDirectoryName(file), Path.GetFileName(file).Length);
 
+            // If the random name is taken, the file is deleted under its old name.
             if (!File.Exists(tmpfile))
             {
                 File.Move(file, tmpfile);
+            }
+            else
+            {
+                tmpfile = file;
             }
             File.Delete(tmpfile);
          }
@@ -188,7 +193,7 @@ namespace CompleteEraser
 
             for (int i = 0; i < length; i++)
             {
-                result.Append(source[rand.Next(source.Length - 1)]);
+                result.Append(source[rand.Next(source.Length)]);
             }
             return dirpath + @"\" + result.ToString();
         }

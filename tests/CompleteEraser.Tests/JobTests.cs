@@ -59,14 +59,16 @@ namespace CompleteEraser.Tests
         [Fact]
         public void FormErasesCommandLineFilesAndCloses()
         {
-            string text = NewFile("a.txt", 100), data = NewFile("b.bin", 10000);
+            string text = NewFile("a.txt", 100), data = NewFile("b.bin", 10000), one = NewFile("_", 10);
             string link = Path.Combine(dir, "link");
             Process.Start("ln", data + " " + link).WaitForExit();
+            // Every one-letter random name is taken, so '_' is deleted under its own name.
+            var taken = "abcdefghijklmnopqrstuvwxyz0123456789".Select(c => NewFile(c.ToString(), 1)).ToList();
 
-            Application.Run(new MainForm(new[] { text, data, Path.Combine(dir, "missing") }));
+            Application.Run(new MainForm(new[] { text, data, one, Path.Combine(dir, "missing") }));
 
             // Renamed and deleted in their folder; the hard link shares the overwritten, cut content.
-            Assert.Equal(new[] { link }, Directory.GetFiles(dir));
+            Assert.Equal(taken.Concat(new[] { link }).OrderBy(f => f), Directory.GetFiles(dir).OrderBy(f => f));
             Assert.Equal(new byte[1], File.ReadAllBytes(link));
         }
 
