@@ -41,10 +41,14 @@ namespace CompleteEraser
                  }catch (OperationCanceledException)
                  {
                      // 中断の場合、ProgressBar表示を行わないので終了
+                     Complete(this, null);
                      return;
                  }catch(System.IO.IOException)
                  {
                     // 削除できない場合、スキップ 
+                 }catch(UnauthorizedAccessException)
+                 {
+                    // Items the user has no rights to are skipped too.
                  }
 
                  // Raised for skipped items too, so the progress bar still advances.

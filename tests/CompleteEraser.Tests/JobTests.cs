@@ -15,6 +15,7 @@ namespace CompleteEraser.Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Process sleeper;
+        string locked;
 
         public JobTests()
         {
@@ -28,6 +29,8 @@ namespace CompleteEraser.Tests
                 sleeper.Kill();
                 sleeper.WaitForExit();
             }
+            if (locked != null)
+                Process.Start("chattr", "-i " + locked).WaitForExit();
             Directory.Delete(dir, true);
         }
 
@@ -96,9 +99,11 @@ namespace CompleteEraser.Tests
         }
 
         [Fact]
-        public void RecycleBinErasesItemsSkipsBusyOnesAndSignalsEnd()
+        public void RecycleBinErasesItemsSkipsBusyAndLockedOnesAndSignalsEnd()
         {
-            var files = new[] { NewFile("a", 10), NewBusyFile(), NewFile("b", 10) };
+            // An immutable file: even root may not write, rename or delete it.
+            var files = new[] { NewFile("a", 10), NewBusyFile(), locked = NewFile("locked", 10), NewFile("b", 10) };
+            Process.Start("chattr", "+i " + locked).WaitForExit();
             var op = new BreakRecyleBin();
             var names = new List<string>();
             var errors = new List<Exception>();
@@ -108,25 +113,27 @@ namespace CompleteEraser.Tests
             Run(op, files, CancellationToken.None);
 
             Assert.Equal(files.Concat(new string[] { null }), names);
-            Assert.Equal(new Exception[3], errors);
-            Assert.Equal(new[] { files[1] }, Directory.GetFiles(dir));
+            Assert.Equal(new Exception[4], errors);
+            Assert.Equal(new[] { files[1], files[2] }, Directory.GetFiles(dir).OrderBy(f => f));
         }
 
         [Fact]
         public void CancelledRunErasesNothingAndCompletes()
         {
             string a = NewFile("a", 10);
-            var op = new ShrredFiles();
-            int progressed = 0;
-            op.Progressing += (s, e) => { };
-            op.Progressed += (s, e) => progressed++;
             var source = new CancellationTokenSource();
             source.Cancel();
+            foreach (IOperation op in new IOperation[] { new ShrredFiles(), new BreakRecyleBin() })
+            {
+                int progressed = 0;
+                op.Progressing += (s, e) => { };
+                op.Progressed += (s, e) => progressed++;
 
-            Run(op, new[] { a }, source.Token);
+                Run(op, new[] { a }, source.Token);
 
-            Assert.True(File.Exists(a));
-            Assert.Equal(0, progressed);
+                Assert.True(File.Exists(a));
+                Assert.Equal(0, progressed);
+            }
         }
 
         [Fact]
