@@ -70,27 +70,28 @@ namespace CompleteEraser
             // Alternate data streams are overwritten first, always by the slow method.
             foreach (AlternateDataStreamInfo stream in FileSystem.ListAlternateDataStreams(new FileInfo(file)))
             {
-                var streamstream = stream.Open(FileMode.Open);
-                BreakFileSlowSpeed(streamstream);
-                streamstream.Close();
+                using (var streamstream = stream.Open(FileMode.Open))
+                {
+                    BreakFileSlowSpeed(streamstream);
+                }
             }
 
             string ext = Path.GetExtension(file);
 
-            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Write, FileShare.None, 8, FileOptions.WriteThrough);
-
-            // The extension is searched as a substring, e.g. '.txt' is found in
-            // '.txt;.html;.htm;.xml;.ini;'.
-            if (Properties.Settings.Default.AlwaysSlowSpeed ||
-                Properties.Settings.Default.SlowSpeedExt.IndexOf(ext) != -1)
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Write, FileShare.None, 8, FileOptions.WriteThrough))
             {
-                BreakFileSlowSpeed(fs);
+                // The extension is searched as a substring, e.g. '.txt' is found in
+                // '.txt;.html;.htm;.xml;.ini;'.
+                if (Properties.Settings.Default.AlwaysSlowSpeed ||
+                    Properties.Settings.Default.SlowSpeedExt.IndexOf(ext) != -1)
+                {
+                    BreakFileSlowSpeed(fs);
+                }
+                else
+                {
+                    BreakFileHiSpeed(fs);
+                }
             }
-            else
-            {
-                BreakFileHiSpeed(fs);
-            }
-            fs.Close();
 
         }
 
