@@ -174,7 +174,7 @@ namespace CompleteEraser
             var ace = FileAccessPermissionHelper.GetCurrentAccessRule(dir);
             // Without Modify this throws UnauthorizedAccessException, which the form answers by
             // offering an elevated restart.
-            if ((ace.FileSystemRights & FileSystemRights.Modify) == FileSystemRights.Modify)
+            if (ace != null && (ace.FileSystemRights & FileSystemRights.Modify) == FileSystemRights.Modify)
             {
                 Directory.Move(dir, tmpname);
             }
@@ -212,8 +212,8 @@ namespace CompleteEraser
         }
 
         /// <summary>
-        /// Returns the first rule, explicit or inherited, for the user or one of the user's groups;
-        /// null when none matches.
+        /// Returns, as one rule, the rights that the rules, explicit or inherited, for the user and
+        /// the user's groups allow; null when they allow none.
         /// </summary>
         public static FileSystemAccessRule GetCurrentAccessRule(string path)
         {
@@ -225,9 +225,18 @@ namespace CompleteEraser
 
             var sids = new System.Security.Principal.IdentityReference[] { wid.User }.Concat(wid.Groups);
 
-            var accessRule = accesses.FirstOrDefault(
-                (rule) => sids.Contains(rule.IdentityReference)); //通らない場合があるのは不十分な設定。設定の問題なので、考えないｗ
-            return accessRule;
+            // The rules come in the order Windows checks them: a right counts as allowed unless a
+            // rule before the one that allows it denies it.
+            FileSystemRights allowed = 0, denied = 0;
+            foreach (var rule in accesses.Where(
+                (rule) => sids.Contains(rule.IdentityReference))) //通らない場合があるのは不十分な設定。設定の問題なので、考えないｗ
+            {
+                if (rule.AccessControlType == AccessControlType.Deny)
+                    denied |= rule.FileSystemRights & ~allowed;
+                else
+                    allowed |= rule.FileSystemRights & ~denied;
+            }
+            return allowed == 0 ? null : new FileSystemAccessRule(wid.User, allowed, AccessControlType.Allow);
         }
     }
 }
