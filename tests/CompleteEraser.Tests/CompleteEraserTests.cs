@@ -11,13 +11,13 @@ using Xunit;
 
 namespace CompleteEraser.Tests
 {
-    public class JobTests : IDisposable
+    public class CompleteEraserTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Process sleeper;
         string locked;
 
-        public JobTests()
+        public CompleteEraserTests()
         {
             Directory.CreateDirectory(dir);
         }
